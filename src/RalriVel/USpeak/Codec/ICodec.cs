@@ -1,0 +1,7 @@
+namespace RalriVel.USpeak.Codec {
+	public interface ICodec {
+		byte[] Encode (short[] data);
+
+		short[] Decode (byte[] data);
+	}
+}

@@ -1,0 +1,6 @@
+namespace RalriVel.USpeak.Interface {
+	public interface IUSpeakTalkController {
+		void OnInspectorGUI();
+		bool ShouldSend();
+	}
+}
