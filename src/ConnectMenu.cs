@@ -80,6 +80,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 	private System.Random rnd = new System.Random();
 	
 	public IAPTools iapTools;
+	public string webUrlStr = "http://203.0.113.10:5001";
 	
 	private string rechargeCenterStr = "充值中心";
 	private string modifyPwdStr = "修改密码";
@@ -689,7 +690,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 				return;
 			}
 			
-			WWW www = new WWW("http://203.0.113.10:5001/UserModifyPwd.aspx?account="+account.Trim()+"&pwd="+oldPwd.Trim()+"&newPwd="+newPwd.Trim());
+			WWW www = new WWW(webUrlStr+"/UserModifyPwd.aspx?account="+account.Trim()+"&pwd="+oldPwd.Trim()+"&newPwd="+newPwd.Trim());
 			StartCoroutine(WaitForWWWModifyPwdDownload(www));
 			isStartModifyRequest = true;
 			isModifySuccessful = false;
@@ -889,10 +890,10 @@ public class ConnectMenu : Photon.MonoBehaviour
 				nickName = "Player" + rnd.Next(0, 100000);
 			}
 			
-			print("http://203.0.113.10:5001/UserReg.aspx?account="+account.Trim()+"&nickName="+nickName.Trim());
+			print(webUrlStr+"/UserReg.aspx?account="+account.Trim()+"&nickName="+nickName.Trim());
 			
 			//调用web http
-			WWW www = new WWW("http://203.0.113.10:5001/UserReg.aspx?account="+account.Trim()+"&pwd="+pwd.Trim()+"&nickName="+nickName.Trim());
+			WWW www = new WWW(webUrlStr+"/UserReg.aspx?account="+account.Trim()+"&pwd="+pwd.Trim()+"&nickName="+nickName.Trim());
 			StartCoroutine(WaitForWWWRegDownload(www));
 			isStartRegRequest = true;
 			
@@ -920,7 +921,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 		
 		if(GUILayout.Button("登录",GUILayout.Height(50))){
 			//调用web http
-			WWW www = new WWW("http://203.0.113.10:5001/UserLogin.aspx?account="+account.Trim()+"&pwd="+pwd.Trim());
+			WWW www = new WWW(webUrlStr+"/UserLogin.aspx?account="+account.Trim()+"&pwd="+pwd.Trim());
 			StartCoroutine(WaitForWWWLoginDownload(www));
 			isStartLoginRequest = true;
 			isLoginSuccessful = false;
@@ -1015,7 +1016,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 	
 	void OnJoinedRoom()
 	{
-		print("Joined room: "+newRoomName);
+		print("Joined room: "+PhotonNetwork.room.name);
 		connectingToRoom = false;
 		transform.GetChild(0).gameObject.camera.farClipPlane = 600;
 		pmn.enabled = true;

@@ -180,7 +180,7 @@ public class IAPTools : MonoBehaviour {
 				if(message.Trim().Equals("1"))
 				{
 					print("huawei dosuccess");
-					doBuySuccessful(HUAWEI_PayCode[nowBuyItemOrder]);
+					doBuySuccessful(MM_PayCode[nowBuyItemOrder]);
 					isBuySuccessful = true;
 				}else
 				{

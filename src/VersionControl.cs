@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class VersionControl : MonoBehaviour
@@ -11,7 +12,7 @@ public class VersionControl : MonoBehaviour
     /// <summary>
     /// 版本文件URL.
     /// </summary>
-    private string urlStr = "http://www.versions.example/csversion.txt";
+    public string urlStr = "http://www.versions.example/csversion.txt";
 
     /// <summary>
     /// 已经从网络获取了版本文件ks.
@@ -36,15 +37,15 @@ public class VersionControl : MonoBehaviour
     private float startLoadIPTime = 0;
 
     // Use this for initialization
-    private void Start()
+    private IEnumerator Start()
     {
-        // The request starts here and runs on its own; Start neither waits for it nor reads its
-        // result.
         WWW www = new WWW(urlStr);
+        yield return www;
         // These flags are static, so every instance shares them and they outlive this component.
         isDownloadVersion = true;
-        isDownloadOK = true;
-        isVersionOK = true;
+        isDownloadOK = www.error == null;
+        int.TryParse(www.text.Trim(), out nowLoadVersion);
+        isVersionOK = nowLoadVersion <= GAME_VERSION;
     }
 
     // Update is called once per frame

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CanSound : MonoBehaviour
+{
+	public static bool isCanPlaySound = true;
+}

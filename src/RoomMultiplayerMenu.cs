@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class RoomMultiplayerMenu : MonoBehaviour
+{
+	public bool isPaused;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class WhoKilledWho : MonoBehaviour
+{
+	public static int playerMoney;
+}
