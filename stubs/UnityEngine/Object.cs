@@ -2,7 +2,6 @@
 // each doing the plain thing. The player loop that drives them is in Player.cs.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -133,9 +132,8 @@ namespace UnityEngine
 		internal void Send(string method, object[] args)
 		{
 			foreach(Component component in components.ToArray()){
-				MethodInfo found = component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				if(component is MonoBehaviour && found != null && found.GetParameters().Length == args.Length){
-					found.Invoke(component, BindingFlags.DoNotWrapExceptions, null, args, null);
+				if(component is MonoBehaviour){
+					Player.Call((MonoBehaviour)component, method, args);
 				}
 			}
 		}

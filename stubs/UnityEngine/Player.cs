@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -108,10 +109,11 @@ namespace UnityEngine
 			}
 		}
 
-		static object Call(MonoBehaviour b, string method)
+		// Calls the script's method of that name, public or not, if it has one taking these arguments.
+		internal static object Call(MonoBehaviour b, string method, params object[] args)
 		{
-			System.Reflection.MethodInfo found = b.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-			return found == null ? null : found.Invoke(b, System.Reflection.BindingFlags.DoNotWrapExceptions, null, null, null);
+			MethodInfo found = b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.GetTypeArray(args), null);
+			return found == null ? null : found.Invoke(b, BindingFlags.DoNotWrapExceptions, null, args, null);
 		}
 	}
 
