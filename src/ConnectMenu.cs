@@ -165,11 +165,11 @@ public class ConnectMenu : Photon.MonoBehaviour
 		print("forbidenKeys "+MultiplayerChat.forbidenKeys.Length);
 	}
 	
+	private float pingTofail = 3.0f;
+	private float nextPingTime = 0f;
+	
 	void Update(){
 		//Reconnect to master server
-		float pingTofail = 3.0f;
-		float nextPingTime = 0f;
-		
 		if(!PhotonNetwork.connected){
 			if(Time.time - pingTofail > nextPingTime){
 				nextPingTime = Time.time - Time.deltaTime;
@@ -181,7 +181,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 			}
 		}
 		
-		if(PhotonNetwork.connected && allRooms.Length != PhotonNetwork.GetRoomList().Length ){
+		if(PhotonNetwork.connected){
 			allRooms = PhotonNetwork.GetRoomList();
 		}
 	}
@@ -683,10 +683,14 @@ public class ConnectMenu : Photon.MonoBehaviour
 				
 		if(GUILayout.Button("确认",GUILayout.Width(130), GUILayout.Height(50))){
 			if(!newPwd.Trim().Equals(newPwd2.Trim()) || newPwd.Trim().Equals(string.Empty) || oldPwd.Trim().Equals(string.Empty)){
+				GUILayout.EndHorizontal();
+				GUILayout.EndVertical();
 				return;
 			}
 			
 			if(PlayerPrefs.GetInt("isQuickReg") == 1){
+				GUILayout.EndHorizontal();
+				GUILayout.EndVertical();
 				return;
 			}
 			
@@ -948,6 +952,8 @@ public class ConnectMenu : Photon.MonoBehaviour
 				if (GUILayout.Button(tmpJoinStr, GUILayout.Width(60), GUILayout.Height(50)))
 				{
 					if(!isLoginSuccessful){
+						GUILayout.EndHorizontal();
+						GUILayout.EndScrollView();
 						return;
 					}
 					
@@ -985,6 +991,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 		if (GUILayout.Button(tmpCreateStr, GUILayout.Width(80), GUILayout.Height(50)))
 		{
 			if(!isLoginSuccessful){
+				GUILayout.EndHorizontal();
 				return;
 			}
 			

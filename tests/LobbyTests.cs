@@ -1,4 +1,5 @@
 using System.IO;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -32,6 +33,16 @@ public class LobbyTests
 		string waiting = string.Join("\n", Player.screen);
 		Assert.Contains("[Box] 服务器连接中...", waiting);
 		Assert.Contains("[Button] 创建房间 (disabled)", waiting);
+		// The lobby asks the server again once every three seconds, not every frame.
+		while(Time.time < 2.5f){
+			Player.Frame();
+			Assert.False(PhotonNetwork.connected);
+			Thread.Sleep(10);
+		}
+		while(Time.time < 3.2f){
+			Player.Frame();
+			Thread.Sleep(10);
+		}
 		string screen = Game.Do("创建房间");
 		Assert.Contains("[Label] 当前大厅没有房间", screen);
 		Assert.Contains("[TextField 0] 房间名 ", screen);
