@@ -146,10 +146,10 @@ public class ConnectMenu : Photon.MonoBehaviour
 		
 		if(isChineseVersion){
 			switch(IAPTools.quDaoID){
-			case 0:
+			case IAPTools.QD_MM:
 				tmpAppNameStr = "3D反恐竞技场";
 				break;
-			case 1:
+			case IAPTools.QD_HUAWEI:
 				tmpAppNameStr = "3D反恐竞技场";
 				break;
 			}
@@ -276,10 +276,10 @@ public class ConnectMenu : Photon.MonoBehaviour
 			if(!connectingToRoom){
 				if(GUI.Button(new Rect(Screen.width/2-35 - 70, (int)(Screen.height*0.75), 70, 50), "确定")){
 					switch(IAPTools.quDaoID){
-					case 0:
+					case IAPTools.QD_MM:
 						Application.OpenURL("http://mm.10086.cn/");
 						break;
-					case 1:
+					case IAPTools.QD_HUAWEI:
 						Application.OpenURL("http://app.vmall.com");
 						break;
 					}

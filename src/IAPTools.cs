@@ -9,7 +9,7 @@ public class IAPTools : MonoBehaviour {
 	public static bool isNoIAPVersion = true;
 	public const byte QD_MM = 0;
 	public const byte QD_HUAWEI = 1;
-	public static byte quDaoID = 0;
+	public static byte quDaoID = QD_MM;
 	
 	public const byte MM_COIN1 = 0;
 	public const byte MM_COIN2 = 1;
