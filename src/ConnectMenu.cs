@@ -736,9 +736,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 			isNowGetResponse = false;
 			isBuyCoinSuccess = false;
 			
-			string nowCPPar = rnd.Next(10, 100).ToString();
-			nowCPPar += System.DateTime.Now.ToString("yyyyMMddHHmmss");
-			nowBuyCPPar = nowCPPar;
+			nowBuyCPPar = rnd.Next(10, 100).ToString() + System.DateTime.Now.ToString("yyyyMMddHHmmss");
 			
 			if(iapTools == null){
 				iapTools = (IAPTools)GameObject.Find("IAPObj").GetComponent(typeof(IAPTools));
@@ -752,9 +750,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 			isAskBuyCoinDialog = true;
 			nowBuyCoinIndex = 1;
 			nowBuyCoinNum = 3000;
-			string nowCPPar = rnd.Next(10, 100).ToString();
-			nowCPPar += System.DateTime.Now.ToString("yyyyMMddHHmmss");
-			nowBuyCPPar = nowCPPar;
+			nowBuyCPPar = rnd.Next(10, 100).ToString() + System.DateTime.Now.ToString("yyyyMMddHHmmss");
 			
 			isNowGetResponse = false;
 			isBuyCoinSuccess = false;
@@ -772,9 +768,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 			isAskBuyCoinDialog = true;
 			nowBuyCoinIndex = 2;
 			nowBuyCoinNum = 6000;
-			string nowCPPar = rnd.Next(10, 100).ToString();
-			nowCPPar += System.DateTime.Now.ToString("yyyyMMddHHmmss");
-			nowBuyCPPar = nowCPPar;
+			nowBuyCPPar = rnd.Next(10, 100).ToString() + System.DateTime.Now.ToString("yyyyMMddHHmmss");
 			
 			isNowGetResponse = false;
 			isBuyCoinSuccess = false;
@@ -793,9 +787,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 			isAskBuyCoinDialog = true;
 			nowBuyCoinIndex = 5;
 			nowBuyCoinNum = 12000;
-			string nowCPPar = rnd.Next(10, 100).ToString();
-			nowCPPar += System.DateTime.Now.ToString("yyyyMMddHHmmss");
-			nowBuyCPPar = nowCPPar;
+			nowBuyCPPar = rnd.Next(10, 100).ToString() + System.DateTime.Now.ToString("yyyyMMddHHmmss");
 			
 			isNowGetResponse = false;
 			isBuyCoinSuccess = false;
@@ -811,9 +803,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 			isAskBuyCoinDialog = true;
 			nowBuyCoinIndex = 6;
 			nowBuyCoinNum = 20000;
-			string nowCPPar = rnd.Next(10, 100).ToString();
-			nowCPPar += System.DateTime.Now.ToString("yyyyMMddHHmmss");
-			nowBuyCPPar = nowCPPar;
+			nowBuyCPPar = rnd.Next(10, 100).ToString() + System.DateTime.Now.ToString("yyyyMMddHHmmss");
 			
 			isNowGetResponse = false;
 			isBuyCoinSuccess = false;
@@ -829,9 +819,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 			isAskBuyCoinDialog = true;
 			nowBuyCoinIndex = 7;
 			nowBuyCoinNum = 25000;
-			string nowCPPar = rnd.Next(10, 100).ToString();
-			nowCPPar += System.DateTime.Now.ToString("yyyyMMddHHmmss");
-			nowBuyCPPar = nowCPPar;
+			nowBuyCPPar = rnd.Next(10, 100).ToString() + System.DateTime.Now.ToString("yyyyMMddHHmmss");
 			
 			isNowGetResponse = false;
 			isBuyCoinSuccess = false;
